@@ -26,10 +26,12 @@ public partial class TopGainersLosers : FT.BasePage
             this.FTReportGridUC1.gvRowEvent += new EventHandler<System.Web.UI.WebControls.GridViewRowEventArgs>(this.FTReportGridUC1_gvRowEvent);
 
             this.objUser = FT.SessionManager.GetLoggedinUser;
-            if (objUser != null && !this.Page.IsPostBack)
+            if (objUser != null)
             {
                 this.strExAllowed = CommonMethods.AllowedInstForMktEnq(true, true, true, true, this.objUser.ExchangesAllowed, null, false);
-
+            }
+            if (objUser != null && !this.Page.IsPostBack)
+            {
                 DataView dv = CommonMethods.GetExchangeswithNormalSegmentId(this.objUser.ExchangesAllowed, false, false).DefaultView;
                 // The filter string works out to "SegmentId not in (2, 4, 33)", so segments 2, 4
                 // and 33 never appear as exchange choices.
