@@ -33,9 +33,7 @@ public partial class TopGainersLosers : FT.BasePage
             if (objUser != null && !this.Page.IsPostBack)
             {
                 DataView dv = CommonMethods.GetExchangeswithNormalSegmentId(this.objUser.ExchangesAllowed, false, false).DefaultView;
-                // The filter string works out to "SegmentId not in (2, 4, 33)", so segments 2, 4
-                // and 33 never appear as exchange choices.
-                dv.RowFilter = "SegmentId not in (" + 2 + ", " + 4 + ", " + 33 + ")";  
+                dv.RowFilter = "SegmentId not in (2, 4, 33)";
                 
                 cmbExchange.DataSource = dv;
                 cmbExchange.DataTextField = "Exchange";
