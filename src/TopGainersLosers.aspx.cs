@@ -97,11 +97,11 @@ public partial class TopGainersLosers : FT.BasePage
                 // Header cells get numeric ids before the caption loop replaces their text; these
                 // ids are set on the first five cells only, so the header needs at least five
                 // cells.
-                e.Row.Cells[0].Attributes.Add("id", 7.ToString());
-                e.Row.Cells[1].Attributes.Add("id", 31.ToString());
-                e.Row.Cells[2].Attributes.Add("id", 92.ToString());	
-                e.Row.Cells[3].Attributes.Add("id", 8.ToString());
-                e.Row.Cells[4].Attributes.Add("id", 99.ToString());
+                e.Row.Cells[0].Attributes.Add("id", "7");
+                e.Row.Cells[1].Attributes.Add("id", "31");
+                e.Row.Cells[2].Attributes.Add("id", "92");
+                e.Row.Cells[3].Attributes.Add("id", "8");
+                e.Row.Cells[4].Attributes.Add("id", "99");
                 for (int i = 0; i < e.Row.Cells.Count; i++)
                 {
                     // Each header text is swapped for its culture-specific caption, so the grid's
