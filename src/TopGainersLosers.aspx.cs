@@ -23,7 +23,7 @@ public partial class TopGainersLosers : FT.BasePage
         // Errors are logged and swallowed, so the page still renders, perhaps partly bound.
         try
         {
-            this.FTReportGridUC1.gvRowEvent += new EventHandler<System.Web.UI.WebControls.GridViewRowEventArgs>(this.FTReportGridUC1_gvRowEvent);
+            this.FTReportGridUC1.gvRowEvent += new EventHandler<GridViewRowEventArgs>(this.FTReportGridUC1_gvRowEvent);
 
             this.objUser = FT.SessionManager.GetLoggedinUser;
             if (objUser != null)
@@ -88,11 +88,11 @@ public partial class TopGainersLosers : FT.BasePage
     #endregion
 
     #region "GetBalanceGridRowData"
-    private void FTReportGridUC1_gvRowEvent(object sender, System.Web.UI.WebControls.GridViewRowEventArgs e)
+    private void FTReportGridUC1_gvRowEvent(object sender, GridViewRowEventArgs e)
     {
         try
         {
-            if (e.Row.RowType == System.Web.UI.WebControls.DataControlRowType.Header)
+            if (e.Row.RowType == DataControlRowType.Header)
             {
                 // Header cells get numeric ids before the caption loop replaces their text; these
                 // ids are set on the first five cells only, so the header needs at least five
@@ -111,7 +111,7 @@ public partial class TopGainersLosers : FT.BasePage
                 }
             }
 
-            if (e.Row.RowType == System.Web.UI.WebControls.DataControlRowType.DataRow)
+            if (e.Row.RowType == DataControlRowType.DataRow)
             {
                 // Every data row is sent hidden with display:none and is never shown by server
                 // code, so a row only becomes visible when script on the page changes its style.
