@@ -87,7 +87,7 @@ public partial class TopGainersLosers : FT.BasePage
     }
     #endregion
 
-    #region "GetBalanceGridRowData"
+    #region "Grid Events"
     private void FTReportGridUC1_gvRowEvent(object sender, GridViewRowEventArgs e)
     {
         try
