@@ -23,9 +23,10 @@ namespace FT.TradingBL
         {
             DataTable dt = GetMarketData().Tables[strTable];
             DataTable dtAllowed = dt.Clone();
+            string[] strAllowed = strExchangesAllowed.Split(',');
             foreach (DataRow dr in dt.Rows)
             {
-                if (Array.IndexOf(strExchangesAllowed.Split(','), dr["SegmentId"]) >= 0)
+                if (Array.IndexOf(strAllowed, dr["SegmentId"]) >= 0)
                 {
                     dtAllowed.ImportRow(dr);
                 }
